@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Signal with no data that shows the tutorial.
+/// </summary>
+public class EventAppearTut : GameEvent
+{
+}

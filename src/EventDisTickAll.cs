@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Signal with no payload.
+/// </summary>
+public class EventDisTickAll : GameEvent
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Signal with no data that hides the tutorial.
+/// </summary>
+public class EventHideTut : GameEvent
+{
+}

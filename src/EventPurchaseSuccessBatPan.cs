@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Purchase-success signal with no payload.
+/// </summary>
+public class EventPurchaseSuccessBatPan : GameEvent
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Purchase-success signal with no payload.
+/// </summary>
+public class EventPurchaseSuccessSuperPan : GameEvent
+{
+    
+}

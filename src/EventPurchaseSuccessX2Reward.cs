@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Purchase-success signal for the x2 reward, with no payload.
+/// </summary>
+public class EventPurchaseSuccessX2Reward : GameEvent
+{
+}

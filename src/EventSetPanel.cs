@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Asks the listeners to record which panel is current.
+/// </summary>
+public class EventSetPanel : GameEvent
+{
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// These events carry no data; listeners react to the type alone.
+/// </summary>
+public class EventCheckDateDone : GameEvent
+{
+    public EventCheckDateDone()
+        : base()
+    {
+    }
+
+}
+
+public class EventShareDailyDone : GameEvent
+{
+    public EventShareDailyDone()
+        : base()
+    {
+    }
+}

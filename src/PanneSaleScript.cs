@@ -1,0 +1,38 @@
+using Sample;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Enables the sale panel's ad button only while a rewarded ad is ready.
+/// </summary>
+public class PanneSaleScript : MonoBehaviour
+{
+    public Button buttonWatchAds;
+    bool isCheckReward;
+    private void OnEnable()
+    {
+        // Readiness is sampled once per enable; Update only keeps the button in line with this
+        // stored value.
+        isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (isCheckReward)
+        {
+            // The interactable and transition pair is changed only on a state change, not every
+            // frame.
+            if (!buttonWatchAds.interactable)
+            {
+                buttonWatchAds.interactable = true;
+                buttonWatchAds.transition = Selectable.Transition.Animation;
+            }
+        }
+        else if (buttonWatchAds.interactable)
+        {
+            buttonWatchAds.interactable = false;
+            buttonWatchAds.transition = Selectable.Transition.ColorTint;
+        }
+    }
+}
