@@ -12,6 +12,13 @@ public static class ConstanceTag
     public const string TypeCharacter = "TypeCharacter";
     public const string MoneyGame = "MoneyGame";
     public const string ScoreGame = "ScoreGame";
+    //character ids; unlock slot = id - 2
+    public const int IRON_PAN = 1;
+    public const int DED_PAN = 2;
+    public const int GREEN_PAN = 3;
+    public const int SUPER_PAN = 4;
+    public const int BAT_PAN = 5;
+    public const int INDIAN_PAN = 6;
 
     #endregion
 

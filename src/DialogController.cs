@@ -32,11 +32,13 @@ public class DialogController : MonoBehaviour
     public void ShowDialog(string text)
     {
         baseDialog.SetActive(true);
+        GameManager.Instance.isEnableDialog = true;
         Dialog.GetComponent<Text>().text = text;
     }
     public void Back()
     {
         baseDialog.SetActive(false);
+        GameManager.Instance.isEnableDialog = false;
     }
 
     /// <summary>

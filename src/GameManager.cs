@@ -17,10 +17,10 @@ public class GameManager
     /// <summary>
     /// kiểu nhân vật chính đang đc chọn
     /// </summary>
-    public int TypeCharacter;
-    public int ScoreGame;
+    public int TypeCharacter = HelperScript.GetTypeCharacter();
+    public int ScoreGame = HelperScript.getHighScore();
     public bool isNewScore = false;
-    public int MoneyGame;
+    public int MoneyGame = HelperScript.getMoneyGame();
     public bool isTrialCharacter;
     public bool isDestroyEnemy;
     public bool isSkinNamCham;

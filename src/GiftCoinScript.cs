@@ -239,6 +239,14 @@ public class GiftCoinScript : MonoBehaviour
         GameManager.Instance.typeCallBackVideo = 3;
         Singleton<RewardedAdsManager>.Instance.ShowRewardBasedVideo();
     }
+    public void BtnInviteFriends()
+    {
+        // typeInvite 3 tells FBHolder that ten invited friends pay 2000 coins; typePanel 8 is the
+        // invite list over this panel.
+        GameManager.Instance.typeInvite = 3;
+        GameManager.Instance.typePanel = 8;
+        FBHolder.instance.GetListInviteRandom();
+    }
     public void ClickOffPanelGift()
     {
         ani.SetBool(ConstanceTag.ANI_IS_UP, true);

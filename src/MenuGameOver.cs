@@ -132,6 +132,7 @@ public class MenuGameOver : MonoBehaviour
     {
         GameManager.Instance.isPetAppear = false;
         popUpTrialCharacter.SetActive(true);
+        EventManager.Instance.TriggerEvent(new EventChangeStatusBtn());
         this.gameObject.SetActive(false);
         SDKManager.instance.LogScreenGoogleAnalytics("Click Retry");
         GameManager.Instance.typePanel_InGame = 4;
@@ -320,6 +321,16 @@ public class MenuGameOver : MonoBehaviour
                     break;
             }
         }
+        // The bonus is what the video adds to the run's coins.
+        GameManager.Instance.MoneyGame += totalCoinRecive - GameManager.Instance.numberCoinReviceWhenPlay;
+        HelperScript.setMoneyGame(GameManager.Instance.MoneyGame);
+        EventSubCoin eventSubCoin = PandaController.SubCoinPool.New();
+        if (eventSubCoin == null)
+        {
+            eventSubCoin = new EventSubCoin();
+        }
+        eventSubCoin.ReciveCoins(GameManager.Instance.MoneyGame);
+        EventManager.Instance.TriggerEvent(eventSubCoin);
         objBuyMoreReward.SetActive(true);
     }
 
@@ -342,7 +353,7 @@ public class MenuGameOver : MonoBehaviour
             data_sub = new EventSubCoin();
         }
         data_sub.ReciveCoins(GameManager.Instance.MoneyGame);
-
+        EventManager.Instance.TriggerEvent(data_sub);
     }
     public void CloseObjBuyMore()
     {

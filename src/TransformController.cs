@@ -23,5 +23,7 @@ public class TransformController : MonoBehaviour {
         pointDtransform = pointDeficit.GetComponent<Transform>();
         pointCenterPlayerTransform = pointCenterPlayer.GetComponent<Transform>();
         AudioController.PlayMusic("SoundGamePlay");
+        // The start of play, read back by MenuGameOver.Home for the time in game.
+        PlayerPrefs.SetString(ConstanceTag.CHECK_TIME_IN_GAME, System.DateTime.Now.Ticks.ToString());
     }
 }

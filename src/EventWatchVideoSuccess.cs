@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Signal with no payload, sent after a video has been watched successfully.
 /// </summary>
-public class EventSuccessWatchVideo : GameEvent
+public class EventWatchVideoSuccess : GameEvent
 {
    
 }

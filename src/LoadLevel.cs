@@ -1,0 +1,9 @@
+using UnityEngine.SceneManagement;
+
+public class LoadLevel
+{
+    public static void LoadScene(string scene)
+    {
+        SceneManager.LoadScene(scene);
+    }
+}
