@@ -188,8 +188,10 @@ public static class Scenes
         coins.offsetDisCoin = 2f;
         Make<CoinManager>("CoinManager");
         PoolManager pool = Make<PoolManager>("Pool");
+        MoveEffCoin effX2 = Make<MoveEffCoin>("EffX2", null, false);
+        effX2.MissileSpeed = 1;
         pool.prefabs = Enumerable.Range(1, 15).Select(CoinPattern)
-            .Concat(new[] { Make<MoveEffCoin>("EffX2", null, false).gameObject, Make<MoveEffectCoin>("EffEat", null, false).gameObject }).ToArray();
+            .Concat(new[] { effX2.gameObject, Make<MoveEffectCoin>("EffEat", null, false).gameObject }).ToArray();
         powerUpX2 = PowerUp(AnimationPowerUp.type.powerUpx2, 20f);
         powerUpNormal = PowerUp(AnimationPowerUp.type.powerUpNormal, 30f);
         x2Marker = Make<ObjX_2_Position>("X2Marker", null, false);

@@ -101,6 +101,7 @@ public class InAppPurchaseController : MonoBehaviour, IStoreListener {
                             EventManager.Instance.TriggerEvent(new EventRemoveAdsDone());
                         } else if (string.Equals(m_StoreController.products.all[i].definition.id, SKU_DED_PAN, System.StringComparison.Ordinal)) {
                             HelperScript.SetUnlockCharacter(0, 1);
+                            PlayerPrefs.SetInt("CHECK_PURCHASE_DED", 1);
                         } else if (string.Equals(m_StoreController.products.all[i].definition.id, SKU_GREEN_PAN, System.StringComparison.Ordinal)) {
                             HelperScript.SetUnlockCharacter(1, 1);
                         } else if (string.Equals(m_StoreController.products.all[i].definition.id, SKU_SUPER_PAN, System.StringComparison.Ordinal)) {
@@ -109,6 +110,7 @@ public class InAppPurchaseController : MonoBehaviour, IStoreListener {
                             HelperScript.SetUnlockCharacter(3, 1);
                         } else if (string.Equals(m_StoreController.products.all[i].definition.id, SKU_INDIPAN, System.StringComparison.Ordinal)) {
                             HelperScript.SetUnlockCharacter(4, 1);
+                            PlayerPrefs.SetInt("CHECK_PURCHASE_INDIPAN", 1);
                         }
                     }
                 }

@@ -193,7 +193,6 @@ public class TrialCharacter : MonoBehaviour
 
     /// <summary>
     /// Same as CheckTimeUseDed but for INDIAN_PAN with the "restTimeDian"/"timeSaveIndian" keys.
-    /// Unlike the Ded path, it does not set CHECK_INDI_IN_SHOP here.
     /// </summary>
     void CheckTimeUseIndian()
     {
@@ -206,6 +205,8 @@ public class TrialCharacter : MonoBehaviour
                 txtTimeUsePlayer.text = string.Empty;
 
                 restTimeIndian = 10800f;
+
+                PlayerPrefs.SetInt("CHECK_INDI_IN_SHOP", 1);
             }
             else if (PlayerPrefs.GetInt("CHECK_INDI_IN_SHOP", 0) == 1)
             {
@@ -230,7 +231,7 @@ public class TrialCharacter : MonoBehaviour
 
     /// <summary>
     /// Per-frame work for DED_PAN: when locked, mirror ad availability on the watch button at 30%
-    /// or full alpha; when unlocked, tick down and show h:m:s.
+    /// or full alpha; when unlocked by a video, not bought, tick down and show h:m:s.
     /// </summary>
     private void CheckUpdateDedPan()
     {
@@ -271,7 +272,7 @@ public class TrialCharacter : MonoBehaviour
 
 
         }
-        else if (PlayerPrefs.GetInt("CHECK_DED_IN_SHOP", 0) == 1)
+        else if (PlayerPrefs.GetInt("CHECK_PURCHASE_DED", 0) == 0 && PlayerPrefs.GetInt("CHECK_DED_IN_SHOP", 0) == 1)
         {
             restTimeDed -= Time.deltaTime;
             // Example: 7265 s gives 2 h, 1 min, 5 s. Fields are not zero-padded, so this shows
@@ -313,7 +314,7 @@ public class TrialCharacter : MonoBehaviour
             }
 
         }
-        else if (PlayerPrefs.GetInt("CHECK_INDI_IN_SHOP", 0) == 1)
+        else if (PlayerPrefs.GetInt("CHECK_PURCHASE_INDIPAN", 0) == 0 && PlayerPrefs.GetInt("CHECK_INDI_IN_SHOP", 0) == 1)
         {
             restTimeIndian -= Time.deltaTime;
             int hours = (int)(restTimeIndian / 3600);
@@ -561,7 +562,8 @@ public class TrialCharacter : MonoBehaviour
 	void ChangeStatusButton()
 	{
 		// Check xem da mua character nay` chua
-		int unclockPlayer = HelperScript.GetUnlockCharacter(GameManager.Instance.TypeCharacter - 2);
+		// IRON_PAN has no unlock slot: it is always the player's.
+		int unclockPlayer = GameManager.Instance.TypeCharacter == ConstanceTag.IRON_PAN ? 1 : HelperScript.GetUnlockCharacter(GameManager.Instance.TypeCharacter - 2);
 
 		if (unclockPlayer == 1)
 		{

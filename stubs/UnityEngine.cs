@@ -356,7 +356,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame of delta seconds: Start where due, Update, then coroutines.
+        /// One frame of delta seconds: Start where due, Update, then coroutines; each in turn for
+        /// every script, the newest object first.
         /// </summary>
         public static void Step(float delta = 1f / 60f)
         {
@@ -364,7 +365,7 @@ namespace UnityEngine
             Input.pressed = new HashSet<KeyCode>();
             Time.deltaTime = delta * Time.timeScale;
             Time.time += Time.deltaTime;
-            List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().Reverse().ToList();
             foreach (MonoBehaviour b in behaviours)
             {
                 if (!b.started && Live(b))
@@ -400,8 +401,12 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList())
-                DestroyObject(go);
+            // An OnDestroy may make a new object (a singleton); those go too.
+            for (int round = 0; round < 10 && objects.Count > 0; round++)
+            {
+                foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList())
+                    DestroyObject(go);
+            }
             objects.Clear();
             loading = false;
             Time.time = 0;
