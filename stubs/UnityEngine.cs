@@ -215,11 +215,6 @@ namespace UnityEngine
             get { return gameObject.transform; }
         }
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-        }
-
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
@@ -588,7 +583,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
@@ -1017,19 +1011,17 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool isPlaying { get; private set; }
-        /// <summary>
-        /// Host part: the last clip played once.
-        /// </summary>
-        public AudioClip lastOneShot { get; private set; }
 
         public void Play()
         {
             isPlaying = clip;
         }
 
+        /// <summary>
+        /// Nothing is heard here.
+        /// </summary>
         public void PlayOneShot(AudioClip clip)
         {
-            lastOneShot = clip;
         }
     }
 }
