@@ -49,6 +49,7 @@ public class BackControllerInGame : MonoBehaviour
                 panelSaveMe.SetActive(false);
                 panelGameOver.SetActive(true);
                 GameManager.Instance.typePanel_InGame = 3;
+                SaveMeScript.indexSaveMe = 0;
                 break;
             case 3:
                 GameManager.Instance.isCheckShowSale = true;

@@ -32,6 +32,8 @@ public class UIDailyGift : MonoBehaviour {
             isSetGift = true;
             GameManager.Instance.typePanel = 13;
             com.miralio.sdkminigame.SDKManager.instance.LogScreenGoogleAnalytics("Show Daily Gift");
+        } else {
+            EventManager.Instance.TriggerEvent(new EventSetPanel());
         }
     }
 

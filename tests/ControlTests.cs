@@ -45,6 +45,7 @@ public class ControlTests : GameTest
         Assert.True(Scenes.back);
         Assert.False(Scenes.gameOver);
 
+        Scenes.Frames(1);
         GameManager.Instance.typePanel = 2;
         Scenes.fb.panelShareFB.SetActive(true);
         Assert.True(GameManager.Instance.isEnablePannelShare);
@@ -88,10 +89,12 @@ public class ControlTests : GameTest
             Scenes.trial.gameObject.SetActive(over);
             GameManager.Instance.typePanel_InGame = state;
             GameManager.Instance.isContinus = false;
+            SaveMeScript.indexSaveMe = 1;
             PressBack();
             Assert.Equal(next, GameManager.Instance.typePanel_InGame);
             Assert.Equal(state >= 6, GameManager.Instance.isContinus);
             Assert.Equal(state == 2, Scenes.gameOver.gameObject.activeSelf);
+            Assert.Equal(state == 2 ? 0 : 1, SaveMeScript.indexSaveMe);
         }
     }
 
@@ -99,7 +102,6 @@ public class ControlTests : GameTest
     public void BackKeyInTheMenuShowsTheExitPanelThenQuitsAndClosesOnlyTheShowingCombo()
     {
         Open("Menu");
-        GameManager.Instance.typePanel = 1;
         PressBack();
         Assert.True(Scenes.back.panelExit.activeSelf);
         Assert.False(Application.quitRequested);
