@@ -15,7 +15,7 @@ public class BtnSuperGift : MonoBehaviour
     void Awake()
     {
         ani = GetComponent<Animator>();
-        // Read only once here, so later changes to ad availability do not reach Update.
+        // Read here for the first fade, and again every frame in Update.
         ischeckReward=Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         // Because && binds tighter than ||, any invite count alone turns the fade on here, without
         // checking inviteNext.
@@ -79,6 +79,7 @@ public class BtnSuperGift : MonoBehaviour
     }
     void Update()
     {
+        ischeckReward=Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         if (GameManager.Instance.numberInvite != 0 && GameManager.Instance.inviteNext == 0 || GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 &&ischeckReward)
         {
             ani.SetBool("isFade", true);

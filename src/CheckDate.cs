@@ -1,5 +1,6 @@
 using Sample;
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -18,10 +19,9 @@ public class CheckDate : MonoBehaviour
 
     void setDate()
     {
-        // The date is read by splitting the current culture's DateTime string on spaces and then
-        // '/'. Indexes 0, 1 and 2 are taken as month, day and year, so a culture with another
-        // order or separator gives wrong fields or a parse failure.
-        date = DateTime.Now.ToString();
+        // The date is read by splitting the invariant culture's DateTime string on spaces and then
+        // '/'. Indexes 0, 1 and 2 are month, day and year, whatever the device's culture.
+        date = DateTime.Now.ToString(CultureInfo.InvariantCulture);
         time = date.Split(' ');
         time1 = time[0].Split('/');
         // check reset date

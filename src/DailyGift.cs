@@ -170,7 +170,7 @@ public class DailyGift : MonoBehaviour
                 GameManager.Instance.isShowCoin = true;
                 break;
             default:
-                if (UnityEngine.Random.Range(2, 3) == 1)
+                if (UnityEngine.Random.Range(1, 3) == 1)
                 {
                     GameManager.Instance.numberCoinReciveDaily = UnityEngine.Random.Range(13, 21);
                     GameManager.Instance.numberCoinReciveDaily *= 10;

@@ -201,12 +201,14 @@ public class FBHolder : MonoBehaviour
 	{
 		Show("feedshare_cancel");
 		DialogController.Instance.ShowDialog("Share Cancel");
+		GameManager.Instance.typeEventCallBack = 1;
 	}
 
 	public void feedshare_error(string s)
 	{
 		Show("feedshare_error " + s);
 		DialogController.Instance.ShowDialog("Share Cancel");
+		GameManager.Instance.typeEventCallBack = 1;
 	}
 
 	public void adsClickListener()
@@ -366,12 +368,14 @@ public class FBHolder : MonoBehaviour
 	public void shareScreenshot_error(string s)
 	{
 		DialogController.Instance.ShowDialog("Share Error");
+		GameManager.Instance.typeEventCallBack = 1;
 	}
 
 	public void CancelShareScreenShoot()
 	{
 		inputFieldShareFB.text = string.Empty;
 		panelShareFB.SetActive(false);
+		GameManager.Instance.typeEventCallBack = 1;
 	}
 
 	public void ClosePanelTweet()
@@ -611,5 +615,6 @@ public class FBHolder : MonoBehaviour
 			listToggleInviteFriendsRandom[i].isOn = false;
 		}
 		counterInvite = 0;
+		isClick = false;
 	}
 }

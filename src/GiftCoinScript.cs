@@ -24,7 +24,7 @@ public class GiftCoinScript : MonoBehaviour
     bool isCheckReward;
     /// <summary>
     /// preTime is set when the app pauses and used on resume to take the time spent in the
-    /// background off both countdowns.
+    /// background off the countdowns that are running.
     /// </summary>
     DateTime preTime;
 
@@ -36,8 +36,7 @@ public class GiftCoinScript : MonoBehaviour
 
     private void OnEnable()
     {
-        // Ad readiness is checked only on enable, so an ad loaded while the panel is open doesn't
-        // enable the button until it reopens.
+        // Ad readiness is checked on enable and again every frame in Update.
         isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         ani.SetBool(ConstanceTag.ANI_IS_UP, false);
         if (GameManager.Instance.numberInvite == 0)
@@ -113,6 +112,7 @@ public class GiftCoinScript : MonoBehaviour
             restTimeInvite = restTimeInvite - timeTotal;
             if (restTimeInvite <= 0)
             {
+                restTimeInvite = 21600;
                 txtInviteFriend.text = "+" + 2000;
                 imgCoinInvite.SetActive(true);
                 GameManager.Instance.inviteNext = 0;
@@ -150,6 +150,7 @@ public class GiftCoinScript : MonoBehaviour
     void Update()
     {
         #region watch video
+        isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         if (GameManager.Instance.numberWatchVideo != 0 && isCheckReward && GameManager.Instance.watchAdsNext == 0)
         {
             if (!WatchVideo.interactable)
@@ -301,11 +302,17 @@ public class GiftCoinScript : MonoBehaviour
         {
             preTime = DateTime.Now;
         }
-        else
+        else if (preTime != DateTime.MinValue)
         {
             double second = (DateTime.Now - preTime).TotalSeconds;
-            restTime -= (float)second;
-            restTimeInvite -= (float)second;
+            if (GameManager.Instance.watchAdsNext == 1)
+            {
+                restTime -= (float)second;
+            }
+            if (GameManager.Instance.inviteNext == 1)
+            {
+                restTimeInvite -= (float)second;
+            }
         }
     }
 }

@@ -37,6 +37,9 @@ public class MenuGameOver : MonoBehaviour
         RewardedAdsManager.Instance.ShowNativeAds();
         txtBestScore.text = HelperScript.getHighScore().ToString();
         txtCoinRecive.text = GameManager.Instance.numberCoinReviceWhenPlay.ToString();
+        // Each showing counts the score up from zero again.
+        index_sub = 0;
+        isStop = false;
         // At or below 800 coins the ad offer doubles the coins. Above that the bonus is a share
         // that shrinks with indexLevel. For example, 1000 coins shows +750 at level 0, +250 at
         // level 3 and +125 at level 5. The int cast truncates, so 1001 at level 5 gives 125.
@@ -113,6 +116,7 @@ public class MenuGameOver : MonoBehaviour
         else
         {
             AudioController.PlayEfxClip("SoundGameOver2");
+            newScoreImg.SetActive(false);
         }
     }
     private void OnDisable()

@@ -27,6 +27,10 @@ public class MoveEffCoin : MonoBehaviour
     }
     private void Update()
     {
+        if (TransformController.pointDtransform == null)
+        {
+            return;
+        }
         // Cancle out rotation effect on X and Y
         Quaternion targetRotate= Quaternion.LookRotation(transform.position - TransformController.pointDtransform.position, Vector3.forward);
         // Zeroing x and y keeps the turn in the 2D plane, around the z axis only.

@@ -29,7 +29,11 @@ public class MoveEffectCoin : MonoBehaviour
     }
     private void Update()
     {
-        
+        // With no target the coin stays where it is until it goes back to its pool.
+        if (TransformController.pointDtransform == null)
+        {
+            return;
+        }
         tmp.x = TransformController.pointDtransform.position.x;
         tmp.y = TransformController.pointDtransform.position.y;
         tmp.z =0;

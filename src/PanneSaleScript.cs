@@ -11,14 +11,14 @@ public class PanneSaleScript : MonoBehaviour
     bool isCheckReward;
     private void OnEnable()
     {
-        // Readiness is sampled once per enable; Update only keeps the button in line with this
-        // stored value.
+        // Readiness is sampled on enable and again every frame in Update.
         isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
     }
 
     // Update is called once per frame
     void Update()
     {
+        isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         if (isCheckReward)
         {
             // The interactable and transition pair is changed only on a state change, not every

@@ -56,8 +56,8 @@ public class TrialCharacter : MonoBehaviour
         btnPanelTrial.SetActive(true);
         EventManager.Instance.AddListener<EventChangeStatusBtn>(OnChangeStatusBtn);
         EventManager.Instance.AddListener<EventWatchVideoSuccess>(OntWatchVideoSuccess);
-        // Ad availability is read only once here, so the watch-video button state does not follow
-        // later ad loads while the panel exists.
+        // Ad availability is read here and again every frame in Update, so the watch-video button
+        // follows later ad loads.
         isCheckRewarded = RewardedAdsManager.Instance.IsAdsRewardedToShow();
     }
 
@@ -98,6 +98,7 @@ public class TrialCharacter : MonoBehaviour
         // this flag.
         if (isStartCheckTime == true)
         {
+            isCheckRewarded = RewardedAdsManager.Instance.IsAdsRewardedToShow();
             switch (GameManager.Instance.TypeCharacter)
             {
                 case ConstanceTag.DED_PAN:

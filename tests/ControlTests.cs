@@ -310,6 +310,13 @@ public class ControlTests : GameTest
         Assert.False(spin.gameObject.activeSelf);
         Assert.False(eat.gameObject.activeSelf);
         Assert.Same(eat.gameObject, PoolManager.Instance.PoolEffEatCoin.New());
+
+        TransformController.pointDtransform = null;
+        spin.gameObject.SetActive(true);
+        eat.gameObject.SetActive(true);
+        Wait(0.6f, 0.05f);
+        Assert.False(spin.gameObject.activeSelf);
+        Assert.False(eat.gameObject.activeSelf);
     }
 
     [Fact]

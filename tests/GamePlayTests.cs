@@ -213,6 +213,12 @@ public class GamePlayTests : GameTest
         Assert.True(Scenes.gameOver.btnGift.activeSelf);
         Assert.True(Scenes.rate.gameObject.activeSelf);
         Assert.True(Scenes.gameOver.objBtnWatchVideo.activeSelf);
+
+        Scenes.gameOver.Replay();
+        ScoreScripts.Score = 300;
+        Scenes.gameOver.gameObject.SetActive(true);
+        Scenes.Frames(8);
+        Assert.Equal("300", Scenes.gameOver.txtScore.text);
     }
 
     [Theory]

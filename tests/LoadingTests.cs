@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using com.miralio.sdkminigame;
 using UnityEngine;
@@ -43,6 +44,26 @@ public class LoadingTests : GameTest
         SaveAllowances(0, 1, 3, 0);
         Open("Loading");
         Assert.Equal((0, 1, 3, 1), (GameManager.Instance.numberShare, GameManager.Instance.numberInvite, GameManager.Instance.numberWatchVideo, GameManager.Instance.numberShareTwittwer));
+        Assert.Equal((0, 1, 3, 1), SavedAllowances());
+    }
+
+    [Fact]
+    public void TheSameDayIsKnownUnderADayFirstDateFormat()
+    {
+        CultureInfo original = CultureInfo.CurrentCulture;
+        CultureInfo dayFirst = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        dayFirst.DateTimeFormat.ShortDatePattern = "dd.MM.yyyy";
+        CultureInfo.CurrentCulture = dayFirst;
+        try
+        {
+            SaveDay(DateTime.Now);
+            SaveAllowances(0, 1, 3, 0);
+            Open("Loading");
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = original;
+        }
         Assert.Equal((0, 1, 3, 1), SavedAllowances());
     }
 
@@ -93,8 +114,20 @@ public class LoadingTests : GameTest
     }
 
     [Fact]
-    public void FromDayThreeTheGiftIsAPowerUpAndSharingItGivesTwo()
+    public void FromDayThreeTheGiftCanBeCoins()
     {
+        PlayerPrefs.SetString(ConstanceTag.TIME_DAILY_GIFT, DateTime.Now.AddDays(-1).ToString());
+        PlayerPrefs.SetInt(ConstanceTag.NUMBER_JOIN_GAME, 2);
+        OpenLoadingUntilMenu();
+        Assert.True(GameManager.Instance.isShowCoin);
+        Assert.InRange(PlayerPrefs.GetInt(ConstanceTag.MoneyGame), 130, 200);
+        Assert.Equal(0, PlayerPrefs.GetInt(ConstanceTag.NUMBER_POWERUP_DAILY));
+    }
+
+    [Fact]
+    public void FromDayThreeTheGiftCanBeAPowerUpAndSharingItGivesTwo()
+    {
+        UnityEngine.Random.InitState(2);
         PlayerPrefs.SetString(ConstanceTag.TIME_DAILY_GIFT, DateTime.Now.AddDays(-1).ToString());
         PlayerPrefs.SetInt(ConstanceTag.NUMBER_JOIN_GAME, 2);
         OpenLoadingUntilMenu();

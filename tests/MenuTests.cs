@@ -147,6 +147,36 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void AnInviteAfterAWaitThatEndedWithThePanelClosedWaitsTheFullSixHours()
+    {
+        GiftCoinScript gift = ClaimVideoAndInvite(5, 3);
+        gift.gameObject.SetActive(false);
+        PlayerPrefs.SetString("InviteTIme", Ago(25200));
+        gift.gameObject.SetActive(true);
+        gift.btnInvited.onClick.Invoke();
+        TickAndInvite(10);
+        Scenes.Frames(1);
+        Assert.Equal("5:59:59", gift.txtInviteFriend.text);
+    }
+
+    [Fact]
+    public void GiftPanelAndBadgeFollowAVideoThatLoadsWhileOpen()
+    {
+        SetAllowances(5, 0);
+        AdNetwork.RewardedVideo.noFill = true;
+        Open("Menu");
+        Scenes.giftCoin.gameObject.SetActive(true);
+        Scenes.Frames(1);
+        Assert.False(Scenes.giftCoin.WatchVideo.interactable);
+        Assert.Equal("0", Scenes.superGift.numberText.text);
+
+        AdNetwork.RewardedVideo.noFill = false;
+        Scenes.Frames(1);
+        Assert.True(Scenes.giftCoin.WatchVideo.interactable);
+        Assert.Equal("1", Scenes.superGift.numberText.text);
+    }
+
+    [Fact]
     public void GiftPanelDisablesTheButtonsOfUsedUpAllowances()
     {
         GiftCoinScript gift = ClaimVideoAndInvite(1, 1);
@@ -207,6 +237,21 @@ public class MenuTests : GameTest
         Assert.Equal(watch, trial.btnWatchVideo.gameObject.activeSelf);
         Assert.Equal(!equip, trial.btnTrialPlayer.gameObject.activeSelf);
         Assert.Equal(price, trial.txtPriceBuyPlayer.text ?? "");
+    }
+
+    [Fact]
+    public void TrialPanelWatchButtonFollowsAVideoThatLoadsWhileOpen()
+    {
+        PlayerPrefs.SetInt(ConstanceTag.TypeCharacter, ConstanceTag.DED_PAN);
+        AdNetwork.RewardedVideo.noFill = true;
+        Open("GamePlay");
+        Scenes.gameOver.Replay();
+        Scenes.Frames(1);
+        Assert.False(Scenes.trial.btnWatchVideo.interactable);
+
+        AdNetwork.RewardedVideo.noFill = false;
+        Scenes.Frames(1);
+        Assert.True(Scenes.trial.btnWatchVideo.interactable);
     }
 
     [Fact]
@@ -412,6 +457,22 @@ public class MenuTests : GameTest
         Scenes.fb.ShareScreenShot();
         Assert.Equal("Share Done", Dialog());
         Assert.Equal(0, HelperScript.GetUnlockCharacter(ConstanceTag.BAT_PAN - 2));
+    }
+
+    [Theory]
+    [InlineData("feedshare_cancel", null)]
+    [InlineData("feedshare_error", "x")]
+    [InlineData("shareScreenshot_error", "x")]
+    [InlineData("CancelShareScreenShoot", null)]
+    public void ACancelledOrFailedShareLeavesNoPurchaseForTheNextShare(string handler, string message)
+    {
+        Open("Menu");
+        BuyCharacterScript.Instance.idCharacter = ConstanceTag.GREEN_PAN;
+        GameManager.Instance.typeEventCallBack = 2;
+        typeof(FBHolder).GetMethod(handler).Invoke(Scenes.fb, message == null ? null : new object[] { message });
+        Scenes.fb.ShareScreenShot();
+        Assert.Equal("Share Done", Dialog());
+        Assert.Equal(0, HelperScript.GetUnlockCharacter(ConstanceTag.GREEN_PAN - 2));
     }
 
     [Fact]
