@@ -36,8 +36,6 @@ public class GiftCoinScript : MonoBehaviour
 
     private void OnEnable()
     {
-        // Ad readiness is checked on enable and again every frame in Update.
-        isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         ani.SetBool(ConstanceTag.ANI_IS_UP, false);
         if (GameManager.Instance.numberInvite == 0)
         {
@@ -150,6 +148,8 @@ public class GiftCoinScript : MonoBehaviour
     void Update()
     {
         #region watch video
+        // Ad readiness is checked every frame, so a video that loads while the panel is open
+        // enables the button.
         isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         if (GameManager.Instance.numberWatchVideo != 0 && isCheckReward && GameManager.Instance.watchAdsNext == 0)
         {

@@ -9,15 +9,10 @@ public class PanneSaleScript : MonoBehaviour
 {
     public Button buttonWatchAds;
     bool isCheckReward;
-    private void OnEnable()
-    {
-        // Readiness is sampled on enable and again every frame in Update.
-        isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
-    }
-
     // Update is called once per frame
     void Update()
     {
+        // Readiness is sampled every frame, so the button follows a video that loads or goes.
         isCheckReward = Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         if (isCheckReward)
         {

@@ -56,9 +56,6 @@ public class TrialCharacter : MonoBehaviour
         btnPanelTrial.SetActive(true);
         EventManager.Instance.AddListener<EventChangeStatusBtn>(OnChangeStatusBtn);
         EventManager.Instance.AddListener<EventWatchVideoSuccess>(OntWatchVideoSuccess);
-        // Ad availability is read here and again every frame in Update, so the watch-video button
-        // follows later ad loads.
-        isCheckRewarded = RewardedAdsManager.Instance.IsAdsRewardedToShow();
     }
 
     void OnEnable()
@@ -98,6 +95,8 @@ public class TrialCharacter : MonoBehaviour
         // this flag.
         if (isStartCheckTime == true)
         {
+            // Ad availability is read every frame, so the watch-video button follows later ad
+            // loads.
             isCheckRewarded = RewardedAdsManager.Instance.IsAdsRewardedToShow();
             switch (GameManager.Instance.TypeCharacter)
             {
