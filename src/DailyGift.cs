@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using com.miralio.sdkminigame;
-using Object = System.Object;
 public class DailyGift : MonoBehaviour
 {
     /// <summary>

@@ -10,11 +10,6 @@ public class DialogController : MonoBehaviour
     public GameObject baseDialog;
     public GameObject panelLoad;
 
-	public DialogController()
-	{
-
-	}
-
     /// <summary>
     /// Keeps the first instance. A later copy destroys its whole GameObject at once, along with any
     /// other components on it.

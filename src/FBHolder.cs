@@ -66,11 +66,11 @@ public class FBHolder : MonoBehaviour
 		{
 			// A second copy is destroyed at once, so only the first instance ever holds the SDK
 			// subscriptions.
-			UnityEngine.Object.DestroyImmediate(base.gameObject);
+			DestroyImmediate(gameObject);
 			return;
 		}
 		instance = this;
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		linkShare = "https://play.google.com/store/apps/details?id=com.miralio.speedypanda";
 		// The include-link flag only changes through this toggle listener and starts false, so
 		// shares carry no link until the player ticks it.
@@ -594,7 +594,7 @@ public class FBHolder : MonoBehaviour
 			}
 			isClick = true;
 		}
-		else if (isClick)
+		else
 		{
 			tickAll.SetActive(false);
 			for (int j = 0; j < listToggleInviteFriendsRandom.Count; j++)

@@ -10,17 +10,8 @@ public class GameEvent
 /// </summary>
 public class EventCheckDateDone : GameEvent
 {
-    public EventCheckDateDone()
-        : base()
-    {
-    }
-
 }
 
 public class EventShareDailyDone : GameEvent
 {
-    public EventShareDailyDone()
-        : base()
-    {
-    }
 }
