@@ -124,7 +124,7 @@ public class DailyGift : MonoBehaviour
         else if (days >= 1)
         {
             HelperScript.SetTimeJoinGame(stringTime);
-            GameManager.Instance.numberJoinGameConsecutive = GameManager.Instance.numberJoinGameConsecutive + 1; ;
+            GameManager.Instance.numberJoinGameConsecutive = GameManager.Instance.numberJoinGameConsecutive + 1;
             GameManager.Instance.isShowDailyGift = true;
             RandomItemDaily();
         }

@@ -109,12 +109,11 @@ public class InstanceCoin : MonoBehaviour
         // still advances startPosCoin at the end.
         if (LevelManager.wave != LevelManager.Wave.BONUS && LevelManager.wave != LevelManager.Wave.WAVE6)
         {
-            float rdTmp = UnityEngine.Random.Range(0f, 1f);
             // Random.Range(0f, 1f) includes both ends, so the roll succeeds with a chance of about
             // probabilitySpawn (0.7 here). The cap is checked before adding, so the count can pass
             // maxCoin by one pattern's amount: at 200, a pattern adding 13 brings it to 213, and
             // only then are further spawns refused.
-            if (rdTmp < probabilitySpawn && numberCoinSpawnLevelEasy <= maxCoin)
+            if (Random.Range(0f, 1f) < probabilitySpawn && numberCoinSpawnLevelEasy <= maxCoin)
             {
                 // Random.Range with ints excludes the upper bound, so rd is 1 to 15, and every
                 // case below is reachable with equal chance.
@@ -392,13 +391,12 @@ public class InstanceCoin : MonoBehaviour
         // no coins at all.
         if (LevelManager.wave != LevelManager.Wave.BONUS)
         {
-            float rdTmp = UnityEngine.Random.Range(0f, 1f);
             // The cap is compared before the increment, so the medium total can end as high as 313
             // after a pattern adding 13 is placed at a count of 300.
-            if (rdTmp < probabilitySpawn && numberCoinSpawnLevelMedium <= maxCoin)
+            if (Random.Range(0f, 1f) < probabilitySpawn && numberCoinSpawnLevelMedium <= maxCoin)
             {
                 // rd is 2 to 15, so pattern 1 is never used from the medium level on.
-                rd = UnityEngine.Random.Range(2, 16);
+                rd = Random.Range(2, 16);
 
                 switch (rd)
                 {
@@ -638,13 +636,12 @@ public class InstanceCoin : MonoBehaviour
     {
         if (LevelManager.wave != LevelManager.Wave.BONUS)
         {
-            float rdTmp = UnityEngine.Random.Range(0f, 1f);
             // The cap allows a spawn while the count is still 500, so the total can reach 513
             // after a pattern adding 13.
-            if (rdTmp < probabilitySpawn && numberCoinSpawnLevelMediumHard <= maxCoin)
+            if (Random.Range(0f, 1f) < probabilitySpawn && numberCoinSpawnLevelMediumHard <= maxCoin)
             {
                 // rd is 2 to 15, the same pattern set as the medium level.
-                rd = UnityEngine.Random.Range(2, 16);
+                rd = Random.Range(2, 16);
 
                 switch (rd)
                 {
@@ -882,13 +879,12 @@ public class InstanceCoin : MonoBehaviour
     {
         if (LevelManager.wave != LevelManager.Wave.BONUS)
         {
-            float rdTmp = UnityEngine.Random.Range(0f, 1f);
             // The cap allows a spawn at a count of 800, and hard patterns add at most 8, so this
             // total tops out at 808.
-            if (rdTmp < probabilitySpawn && numberCoinSpawnLevelHard <= maxCoin)
+            if (Random.Range(0f, 1f) < probabilitySpawn && numberCoinSpawnLevelHard <= maxCoin)
             {
                 // rd is 6 to 15, so patterns 1 to 5 never appear at this level.
-                rd = UnityEngine.Random.Range(6, 16);
+                rd = Random.Range(6, 16);
 
                 switch (rd)
                 {

@@ -82,7 +82,7 @@ public class MenuGameOver : MonoBehaviour
             GameManager.Instance.TotalMet = GameManager.Instance.TotalMet + ScoreScripts.Score;
             PlayerPrefs.SetInt("totalMet", GameManager.Instance.TotalMet);
             //Commit to Google play leader board
-            GooglePlayServicesManager.Instance.PostScoreToLeaderboard((long)(HelperScript.getHighScore()));
+            GooglePlayServicesManager.Instance.PostScoreToLeaderboard(HelperScript.getHighScore());
         }
         // These checks run on each game over, so once a total passes its threshold the unlock call
         // repeats on every later run.
@@ -149,9 +149,7 @@ public class MenuGameOver : MonoBehaviour
         // CheckTimeInGame must hold a tick count. long.Parse throws on an empty or non-numeric
         // string, which would stop Home before the scene load.
         long timeInGame = long.Parse(PlayerPrefs.GetString("CheckTimeInGame"));
-        TimeSpan span = (TimeSpan.FromTicks(tick - timeInGame));
-        double time = span.TotalSeconds;
-        SDKManager.instance.LogTimeInGame((long)time);
+        SDKManager.instance.LogTimeInGame((long)TimeSpan.FromTicks(tick - timeInGame).TotalSeconds);
 
         GameManager.Instance.TypeCharacter = HelperScript.GetTypeCharacter();
         GameManager.Instance.priceTrial = 100;
@@ -192,15 +190,15 @@ public class MenuGameOver : MonoBehaviour
             {
                 if (ScoreScripts.Score > 1000)
                 {
-                    index_sub = index_sub + 8 * numberOffset; ;
+                    index_sub = index_sub + 8 * numberOffset;
                 }
                 else if (ScoreScripts.Score >= 500)
                 {
-                    index_sub = index_sub + 3 * numberOffset; ;
+                    index_sub = index_sub + 3 * numberOffset;
                 }
                 else if (ScoreScripts.Score >= 100)
                 {
-                    index_sub = index_sub + 2 * numberOffset; ;
+                    index_sub = index_sub + 2 * numberOffset;
                 }
                 else
                 {

@@ -10,10 +10,9 @@ public class MoveEffCoin : MonoBehaviour
     public int MissileSpeed;
     void OnEnable()
     {
-        // The upper bound of Random.Range for ints is exclusive, so v is 0 or 1, giving one of two
-        // opposite start angles.
-        int v = Random.Range(0, 2);
-        if (v == 0)
+        // The upper bound of Random.Range for ints is exclusive, so this is 0 or 1, giving one of
+        // two opposite start angles.
+        if (Random.Range(0, 2) == 0)
         {
             this.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 135f));
         }

@@ -30,7 +30,7 @@ public class ParentCoinBonus : MonoBehaviour
     void Update()
     {
         // The speed is in units per second because of the multiplication by deltaTime.
-        this.transform.Translate((Vector2.left) * speed * Time.deltaTime);
+        this.transform.Translate(Vector2.left * speed * Time.deltaTime);
         // Uses a five-unit margin past the left point, wider than the one-unit margin in
         // ParentCoin.
         if (this.transform.position.x < TransformController.pointLtransform.position.x -5)

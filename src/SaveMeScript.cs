@@ -39,8 +39,7 @@ public class SaveMeScript : MonoBehaviour
 		GameManager.Instance.typePanel_InGame = 2;
 		// Integer Range excludes the max, giving 1 to 8. LoadIndex subtracts one, so spritePowerUp
 		// needs at least 8 entries.
-		int randomIndex = UnityEngine.Random.Range(1,9);
-		LoadIndex(randomIndex);
+		LoadIndex(UnityEngine.Random.Range(1,9));
 		// Overrides the field's initial 6 on every opening.
 		time = 16f;
 		// After any gold continue, the price doubles on each later opening, for example 400, 800,

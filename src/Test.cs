@@ -19,7 +19,7 @@ public class Test : MonoBehaviour {
 	private int CalculateSize(float dpSize)
 	{
 	float ppi = 160 / Screen.dpi;
-	float scale = (float)Screen.width / (1280);
+	float scale = (float)Screen.width / 1280;
 	return Mathf.RoundToInt (dpSize / (ppi * scale));
 	}
 }
