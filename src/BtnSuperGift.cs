@@ -61,7 +61,7 @@ public class BtnSuperGift : MonoBehaviour
             var ads = System.Int64.Parse(PlayerPrefs.GetString("timeeeeeee"));
 
             var dif1 = (float)System.TimeSpan.FromTicks(now1 - ads).TotalSeconds;
-            if (dif1 >= 300)
+            if (dif1 >= ConstanceTag.TIME_WATCH_ADS_REWARD)
             {
                 GameManager.Instance.watchAdsNext = 0;
                 PlayerPrefs.SetInt("checkWatch", 0);

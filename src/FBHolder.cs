@@ -481,7 +481,7 @@ public class FBHolder : MonoBehaviour
 					GameManager.Instance.numberInvite = 0;
 				}
 				PlayerPrefs.SetInt("numberInvite", GameManager.Instance.numberInvite);
-				GameManager.Instance.MoneyGame += 2000;
+				GameManager.Instance.MoneyGame += ConstanceTag.free_coin;
 				HelperScript.setMoneyGame(GameManager.Instance.MoneyGame);
 				EventSubCoin eventSubCoin = PandaController.SubCoinPool.New();
 				// A new event is created when the pool returns null.

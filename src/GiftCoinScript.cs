@@ -41,7 +41,7 @@ public class GiftCoinScript : MonoBehaviour
         {
             btnInvited.transition = Selectable.Transition.ColorTint;
             btnInvited.interactable = false;
-            txtInviteFriend.text = "+" + 2000;
+            txtInviteFriend.text = "+" + ConstanceTag.free_coin;
             imgCoinInvite.SetActive(true);
             GameManager.Instance.inviteNext = 0;
             // An exhausted allowance clears the cooldown flag, so no countdown runs for a reward
@@ -52,7 +52,7 @@ public class GiftCoinScript : MonoBehaviour
         {
             WatchVideo.transition = Selectable.Transition.ColorTint;
             WatchVideo.interactable = false;
-            txtWatchVideo.text = "+" + 2000;
+            txtWatchVideo.text = "+" + ConstanceTag.free_watch;
             imgCoin.SetActive(true);
             GameManager.Instance.watchAdsNext = 0;
             PlayerPrefs.SetInt("checkWatch", 0);
@@ -62,8 +62,8 @@ public class GiftCoinScript : MonoBehaviour
         {
             // Ad cooldown is 300 seconds (5 minutes); the invite cooldown below is 21600 seconds
             // (6 hours).
-            restTime = 300;
-            txtWatchVideo.text = "+" + 2000;
+            restTime = ConstanceTag.TIME_WATCH_ADS_REWARD;
+            txtWatchVideo.text = "+" + ConstanceTag.free_watch;
             imgCoin.SetActive(true);
         }
         else
@@ -81,7 +81,7 @@ public class GiftCoinScript : MonoBehaviour
             restTime = restTime - timeTotal;
             if (restTime <= 0)
             {
-                txtWatchVideo.text = "+" + 2000;
+                txtWatchVideo.text = "+" + ConstanceTag.free_watch;
                 imgCoin.SetActive(true);
                 GameManager.Instance.watchAdsNext = 0;
                 PlayerPrefs.SetInt("checkWatch", 0);
@@ -95,7 +95,7 @@ public class GiftCoinScript : MonoBehaviour
         #region invite
         if (GameManager.Instance.inviteNext == 0)
         {
-            txtInviteFriend.text = "+" + 2000;
+            txtInviteFriend.text = "+" + ConstanceTag.free_coin;
             imgCoinInvite.SetActive(true);
             restTimeInvite = 21600;
         }
@@ -111,7 +111,7 @@ public class GiftCoinScript : MonoBehaviour
             if (restTimeInvite <= 0)
             {
                 restTimeInvite = 21600;
-                txtInviteFriend.text = "+" + 2000;
+                txtInviteFriend.text = "+" + ConstanceTag.free_coin;
                 imgCoinInvite.SetActive(true);
                 GameManager.Instance.inviteNext = 0;
                 PlayerPrefs.SetInt("TimesInvite", 0);
@@ -132,7 +132,7 @@ public class GiftCoinScript : MonoBehaviour
         }
         else
         {
-            PlayerPrefs.SetFloat("TimeWatchAds", 300);
+            PlayerPrefs.SetFloat("TimeWatchAds", ConstanceTag.TIME_WATCH_ADS_REWARD);
         }
         if (restTimeInvite > 0)
         {
@@ -181,9 +181,9 @@ public class GiftCoinScript : MonoBehaviour
                 txtWatchVideo.text = min.ToString() + ":" + sec.ToString();
                 if (restTime <= 0)
                 {
-                    restTime = 300;
+                    restTime = ConstanceTag.TIME_WATCH_ADS_REWARD;
                     GameManager.Instance.watchAdsNext = 0;
-                    txtWatchVideo.text = "+" + 2000;
+                    txtWatchVideo.text = "+" + ConstanceTag.free_watch;
                     imgCoin.SetActive(true);
                     PlayerPrefs.SetInt("checkWatch", 0);
                 }
@@ -211,7 +211,7 @@ public class GiftCoinScript : MonoBehaviour
             if (restTimeInvite <= 0)
             {
                 restTimeInvite = 21600;
-                txtInviteFriend.text = "+" + 2000;
+                txtInviteFriend.text = "+" + ConstanceTag.free_coin;
                 imgCoinInvite.SetActive(true);
                 GameManager.Instance.inviteNext = 0;
                 PlayerPrefs.SetInt("TimesInvite", 0);
@@ -224,7 +224,7 @@ public class GiftCoinScript : MonoBehaviour
                 btnInvited.interactable = true;
                 btnInvited.transition = Selectable.Transition.Animation;
             }
-            txtInviteFriend.text = "+" + 2000;
+            txtInviteFriend.text = "+" + ConstanceTag.free_coin;
             imgCoinInvite.SetActive(true);
         }
         #endregion

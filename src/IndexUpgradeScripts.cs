@@ -35,7 +35,7 @@ public class IndexUpgradeScripts : MonoBehaviour
                 // The saved level is treated as 1-based: level L lights L-1 markers. Level 7 is
                 // capped at 6, so at most 5 markers light and indexUpgrade needs at least 5
                 // entries. Levels 0 and 1 light none.
-                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[1]);
+                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[(int)PowerUpScripts.PowerUp.Tang_Toc]);
                 if (index == 7)
                 {
                     index = 6;
@@ -51,7 +51,7 @@ public class IndexUpgradeScripts : MonoBehaviour
                 }
                 break;
             case typePowerUp.dong_bang:
-                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[7]);
+                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[(int)PowerUpScripts.PowerUp.Dong_bang]);
                 if (index == 7)
                 {
                     index = 6;
@@ -64,7 +64,7 @@ public class IndexUpgradeScripts : MonoBehaviour
                     }
                 } break;
             case typePowerUp.khong_lo:
-                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[3]);
+                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[(int)PowerUpScripts.PowerUp.HoaKhongLo]);
                 if (index == 7)
                 {
                     index = 6;
@@ -77,7 +77,7 @@ public class IndexUpgradeScripts : MonoBehaviour
                     }
                 } break;
             case typePowerUp.lua:
-                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[2]);
+                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[(int)PowerUpScripts.PowerUp.FireShieldAppear]);
                 if (index == 7)
                 {
                     index = 6;
@@ -90,7 +90,7 @@ public class IndexUpgradeScripts : MonoBehaviour
                     }
                 } break;
             case typePowerUp.nam_cham:
-                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[6]);
+                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[(int)PowerUpScripts.PowerUp.Super_Mag]);
                 if (index == 7)
                 {
                     index = 6;
@@ -103,7 +103,7 @@ public class IndexUpgradeScripts : MonoBehaviour
                     }
                 } break;
             case typePowerUp.shield:
-                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[0]);
+                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[(int)PowerUpScripts.PowerUp.ShieldAppear]);
                 if (index == 7)
                 {
                     index = 6;
@@ -116,7 +116,7 @@ public class IndexUpgradeScripts : MonoBehaviour
                     }
                 } break;
             case typePowerUp.x2_coin:
-                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[5]);
+                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[(int)PowerUpScripts.PowerUp.X2_Coins]);
                 if (index == 7)
                 {
                     index = 6;
@@ -129,7 +129,7 @@ public class IndexUpgradeScripts : MonoBehaviour
                     }
                 } break;
             case typePowerUp.x2_score:
-                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[4]);
+                index = PlayerPrefs.GetInt(PowerUpScripts.NamePowerUp[(int)PowerUpScripts.PowerUp.x2]);
                 if (index == 7)
                 {
                     index = 6;

@@ -86,17 +86,17 @@ public class MenuGameOver : MonoBehaviour
         }
         // These checks run on each game over, so once a total passes its threshold the unlock call
         // repeats on every later run.
-        if (GameManager.Instance.TotalMet >= 40000)
+        if (GameManager.Instance.TotalMet >= ConstanceTag.best_runner)
         {
             // Commit Achievement BEST_RUNNER
             GooglePlayServicesManager.Instance.UnlockAchievement(GooglePlayServicesManager.NormalAchievement.BEST_RUNNER);
         }
-        if (GameManager.Instance.TotalCoin >= 200000)
+        if (GameManager.Instance.TotalCoin >= ConstanceTag.best_collector)
         {
             // Commit Achievement COLLECT_COIN
             GooglePlayServicesManager.Instance.UnlockAchievement(GooglePlayServicesManager.NormalAchievement.COLLECT_COIN);
         }
-        if (GameManager.Instance.total_spend_money >= 50000)
+        if (GameManager.Instance.total_spend_money >= ConstanceTag.total_spend_coins)
         {
             // Commit Achievement SPEND_COIN
             GooglePlayServicesManager.Instance.UnlockAchievement(GooglePlayServicesManager.NormalAchievement.SPEND_COIN);

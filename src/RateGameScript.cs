@@ -13,19 +13,19 @@ public class RateGameScript : MonoBehaviour
         // type outside 1–5 keeps whatever skin was set before.
         switch (GameManager.Instance.TypeCharacter)
         {
-            case 1:
+            case ConstanceTag.IRON_PAN:
                 panda.GetComponent<SkeletonAnimation>().initialSkinName = "panda1";
                 break;
-            case 2:
+            case ConstanceTag.DED_PAN:
                 panda.GetComponent<SkeletonAnimation>().initialSkinName = "panda3";
                 break;
-            case 3:
+            case ConstanceTag.GREEN_PAN:
                 panda.GetComponent<SkeletonAnimation>().initialSkinName = "panda4";
                 break;
-            case 4:
+            case ConstanceTag.SUPER_PAN:
                 panda.GetComponent<SkeletonAnimation>().initialSkinName = "panda2";
                 break;
-            case 5:
+            case ConstanceTag.BAT_PAN:
                 panda.GetComponent<SkeletonAnimation>().initialSkinName = "panda5";
                 break;
         }

@@ -58,7 +58,7 @@ public class ScoreScripts : MonoBehaviour
 			// fast with the skin. Other types score nothing.
 			switch(GameManager.Instance.TypeCharacter)
 			{
-			case 1:
+			case ConstanceTag.IRON_PAN:
 				if(PandaController.stage == PandaController.StagePanda.BatFly 
 					|| PandaController.stage == PandaController.StagePanda.Fast
 					|| PandaController.stage == PandaController.StagePanda.Fly)
@@ -106,7 +106,7 @@ public class ScoreScripts : MonoBehaviour
 					}
 				}
 				break;
-			case 2:
+			case ConstanceTag.DED_PAN:
 				if(PandaController.stage == PandaController.StagePanda.BatFly 
 					|| PandaController.stage == PandaController.StagePanda.Fast
 					|| PandaController.stage == PandaController.StagePanda.Fly)
@@ -152,7 +152,7 @@ public class ScoreScripts : MonoBehaviour
 					}
 				}
 				break;
-			case 3:
+			case ConstanceTag.GREEN_PAN:
 				if(PandaController.stage == PandaController.StagePanda.BatFly 
 					|| PandaController.stage == PandaController.StagePanda.Fast
 					|| PandaController.stage == PandaController.StagePanda.Fly)
@@ -200,7 +200,7 @@ public class ScoreScripts : MonoBehaviour
 					}
 				}
 				break;
-			case 4:
+			case ConstanceTag.SUPER_PAN:
 				if(PandaController.stage == PandaController.StagePanda.BatFly 
 					|| PandaController.stage == PandaController.StagePanda.Fast
 					|| PandaController.stage == PandaController.StagePanda.Fly)
@@ -246,7 +246,7 @@ public class ScoreScripts : MonoBehaviour
 					}
 				}
 				break;
-			case 5:
+			case ConstanceTag.BAT_PAN:
 				// Type 5 ignores the timer and adds a point every frame unless paused.
 				if(GameManager.Instance.isTutorial)
 				{
@@ -267,7 +267,7 @@ public class ScoreScripts : MonoBehaviour
 					}
 				}
 				break;
-			case 6:
+			case ConstanceTag.INDIAN_PAN:
 				if(PandaController.stage == PandaController.StagePanda.BatFly 
 					|| PandaController.stage == PandaController.StagePanda.Fast
 					|| PandaController.stage == PandaController.StagePanda.Fly)
