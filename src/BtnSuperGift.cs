@@ -10,16 +10,16 @@ public class BtnSuperGift : MonoBehaviour
     private Animator ani;
     public Text numberText;
     public GameObject panelGift;
-    private bool ischeckReward=false;
+    private bool isCheckReward=false;
     private bool isCheck=true;
     void Awake()
     {
         ani = GetComponent<Animator>();
         // Read here for the first fade, and again every frame in Update.
-        ischeckReward=Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
+        isCheckReward=Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
         // Because && binds tighter than ||, any invite count alone turns the fade on here, without
         // checking inviteNext.
-        if (GameManager.Instance.numberInvite != 0 || GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 &&ischeckReward)
+        if (GameManager.Instance.numberInvite != 0 || GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 &&isCheckReward)
         {
             ani.SetBool("isFade", true);
         }
@@ -36,14 +36,14 @@ public class BtnSuperGift : MonoBehaviour
         {
             long now = System.DateTime.Now.Ticks;
             // Int64.Parse throws if the key is missing or not a number.
-            var invite = System.Int64.Parse(PlayerPrefs.GetString("invitecheck"));
-            var dif = (float)System.TimeSpan.FromTicks(now - invite).TotalSeconds;
-            if (dif >= 21600)
+            var inviteTicks = System.Int64.Parse(PlayerPrefs.GetString("invitecheck"));
+            var elapsed = (float)System.TimeSpan.FromTicks(now - inviteTicks).TotalSeconds;
+            if (elapsed >= 21600)
             {
                 GameManager.Instance.isCheckInvite = false;
                 GameManager.Instance.inviteNext = 0;
                 PlayerPrefs.SetInt("TimesInvite", 0);
-                if (GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 && ischeckReward)
+                if (GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 && isCheckReward)
                 {
                     numberText.text = "2";
                 }
@@ -56,12 +56,12 @@ public class BtnSuperGift : MonoBehaviour
         // The video cooldown is 300 s (5 minutes), counted from the ticks saved in "timeeeeeee".
         if (GameManager.Instance.isCheckWatchVideo && GameManager.Instance.numberWatchVideo != 0)
         {
-            long now1 = System.DateTime.Now.Ticks;
+            long now = System.DateTime.Now.Ticks;
 
-            var ads = System.Int64.Parse(PlayerPrefs.GetString("timeeeeeee"));
+            var videoTicks = System.Int64.Parse(PlayerPrefs.GetString("timeeeeeee"));
 
-            var dif1 = (float)System.TimeSpan.FromTicks(now1 - ads).TotalSeconds;
-            if (dif1 >= ConstanceTag.TIME_WATCH_ADS_REWARD)
+            var elapsed = (float)System.TimeSpan.FromTicks(now - videoTicks).TotalSeconds;
+            if (elapsed >= ConstanceTag.TIME_WATCH_ADS_REWARD)
             {
                 GameManager.Instance.watchAdsNext = 0;
                 PlayerPrefs.SetInt("checkWatch", 0);
@@ -79,15 +79,15 @@ public class BtnSuperGift : MonoBehaviour
     }
     void Update()
     {
-        ischeckReward=Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
-        if (GameManager.Instance.numberInvite != 0 && GameManager.Instance.inviteNext == 0 || GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 &&ischeckReward)
+        isCheckReward=Singleton<RewardedAdsManager>.Instance.IsAdsRewardedToShow();
+        if (GameManager.Instance.numberInvite != 0 && GameManager.Instance.inviteNext == 0 || GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 &&isCheckReward)
         {
             ani.SetBool("isFade", true);
 
             // This value is always replaced right below by "2" or "1".
             numberText.text = (GameManager.Instance.numberInvite + GameManager.Instance.numberWatchVideo).ToString();
             // "2" only when both the invite and the video are ready.
-            if (GameManager.Instance.numberInvite != 0 && GameManager.Instance.inviteNext == 0 && GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 &&ischeckReward)
+            if (GameManager.Instance.numberInvite != 0 && GameManager.Instance.inviteNext == 0 && GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 &&isCheckReward)
             {
                 numberText.text = "2";
             }

@@ -10,8 +10,8 @@ using UnityEngine;
 public class CheckDate : MonoBehaviour
 {
     private string date;
-    private string[] time;
-    private string[] time1;
+    private string[] dateAndTime;
+    private string[] dateParts;
     void Start()
     {
         setDate();
@@ -22,19 +22,19 @@ public class CheckDate : MonoBehaviour
         // The date is read by splitting the invariant culture's DateTime string on spaces and then
         // '/'. Indexes 0, 1 and 2 are month, day and year, whatever the device's culture.
         date = DateTime.Now.ToString(CultureInfo.InvariantCulture);
-        time = date.Split(' ');
-        time1 = time[0].Split('/');
+        dateAndTime = date.Split(' ');
+        dateParts = dateAndTime[0].Split('/');
         // check reset date
         if (GameManager.Instance.date == 0 && GameManager.Instance.month == 0 && GameManager.Instance.year == 0)
         {
             // luu ngay va gia tri so luong khi reset
-            GameManager.Instance.date = int.Parse(time1[1]);
+            GameManager.Instance.date = int.Parse(dateParts[1]);
             // Each value is written to PlayerPrefs right after the field so the saved day matches
             // memory on the next launch.
             PlayerPrefs.SetInt("date", GameManager.Instance.date);
-            GameManager.Instance.month = int.Parse(time1[0]);
+            GameManager.Instance.month = int.Parse(dateParts[0]);
             PlayerPrefs.SetInt("month", GameManager.Instance.month);
-            GameManager.Instance.year = int.Parse(time1[2]);
+            GameManager.Instance.year = int.Parse(dateParts[2]);
             PlayerPrefs.SetInt("year", GameManager.Instance.year);
             // Daily allowances: share 1, invite 2, video 5, Twitter 1. The reset branch below
             // repeats them and must stay in step.
@@ -53,7 +53,7 @@ public class CheckDate : MonoBehaviour
         {   // check ngay
             // On the same day only the Twitter allowance is refilled; share, invite and video
             // counts keep what was spent.
-            if (GameManager.Instance.date == int.Parse(time1[1]) && GameManager.Instance.month == int.Parse(time1[0]) && GameManager.Instance.year == int.Parse(time1[2]))
+            if (GameManager.Instance.date == int.Parse(dateParts[1]) && GameManager.Instance.month == int.Parse(dateParts[0]) && GameManager.Instance.year == int.Parse(dateParts[2]))
             {
                 // bo sung twitter
                 GameManager.Instance.numberShareTwittwer = 1;
@@ -62,11 +62,11 @@ public class CheckDate : MonoBehaviour
             else
             {
                 // luu ngay va gia tri so luong khi reset
-                GameManager.Instance.date = int.Parse(time1[1]);
+                GameManager.Instance.date = int.Parse(dateParts[1]);
                 PlayerPrefs.SetInt("date", GameManager.Instance.date);
-                GameManager.Instance.month = int.Parse(time1[0]);
+                GameManager.Instance.month = int.Parse(dateParts[0]);
                 PlayerPrefs.SetInt("month", GameManager.Instance.month);
-                GameManager.Instance.year = int.Parse(time1[2]);
+                GameManager.Instance.year = int.Parse(dateParts[2]);
                 PlayerPrefs.SetInt("year", GameManager.Instance.year);
                 GameManager.Instance.numberShare = 1;
                 PlayerPrefs.SetInt("numberShare", 1);

@@ -21,7 +21,7 @@ public class DailyGift : MonoBehaviour
     }
     private IEnumerator CheckDailyGift;
     private IEnumerator CheckTimeOut;
-    private IEnumerator CheckCountyCode;
+    private IEnumerator CheckCountryCode;
     private IEnumerator CheckTimeOutCountryCode;
     private const string stringCountryCodeIndia = "IN";
 
@@ -51,8 +51,8 @@ public class DailyGift : MonoBehaviour
             GameManager.Instance.isHideIndiaPan = false;
         }else if (indiaPanIndex == 0)
         {
-            CheckCountyCode = CheckCountyCodeIndian();
-            StartCoroutine(CheckCountyCode);
+            CheckCountryCode = CheckCountryCodeIndian();
+            StartCoroutine(CheckCountryCode);
             CheckTimeOutCountryCode = CheckTimeOutCountryCodeIndian();
             StartCoroutine(CheckTimeOutCountryCode);
         }
@@ -189,7 +189,7 @@ public class DailyGift : MonoBehaviour
                 break;
         }
     }
-    IEnumerator CheckCountyCodeIndian()
+    IEnumerator CheckCountryCodeIndian()
     {
         WWW requestCountryCode = new WWW("https://wtfismyip.com/json");
         yield return requestCountryCode;
@@ -224,9 +224,9 @@ public class DailyGift : MonoBehaviour
         // When the 7-second timeout stops the lookup, ApperIndiaPan stays 0, so the check runs
         // again on the next start.
         yield return new WaitForSeconds(7);
-        if (CheckCountyCode != null)
+        if (CheckCountryCode != null)
         {
-            StopCoroutine(CheckCountyCode);
+            StopCoroutine(CheckCountryCode);
         }
 
     }

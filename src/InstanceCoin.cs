@@ -52,10 +52,10 @@ public class InstanceCoin : MonoBehaviour
     }
 
     /// <summary>
-    /// These are shared scratch fields: rd holds the last pattern number rolled, and coin holds the
-    /// last object taken from the pool.
+    /// These are shared scratch fields: pattern holds the last pattern number rolled, and coin holds
+    /// the last object taken from the pool.
     /// </summary>
-    int rd;
+    int pattern;
     GameObject coin;
     /// <summary>
     /// These are running totals per level, compared against maxCoin in the spawn methods. In this
@@ -115,11 +115,11 @@ public class InstanceCoin : MonoBehaviour
             // only then are further spawns refused.
             if (Random.Range(0f, 1f) < probabilitySpawn && numberCoinSpawnLevelEasy <= maxCoin)
             {
-                // Random.Range with ints excludes the upper bound, so rd is 1 to 15, and every
+                // Random.Range with ints excludes the upper bound, so pattern is 1 to 15, and every
                 // case below is reachable with equal chance.
-                rd = Random.Range(1, 16);
+                pattern = Random.Range(1, 16);
 
-                switch (rd)
+                switch (pattern)
                 {
                     case 1:
                         // The amount added differs per pattern, from 4 to 13, and is what counts
@@ -395,10 +395,10 @@ public class InstanceCoin : MonoBehaviour
             // after a pattern adding 13 is placed at a count of 300.
             if (Random.Range(0f, 1f) < probabilitySpawn && numberCoinSpawnLevelMedium <= maxCoin)
             {
-                // rd is 2 to 15, so pattern 1 is never used from the medium level on.
-                rd = Random.Range(2, 16);
+                // pattern is 2 to 15, so pattern 1 is never used from the medium level on.
+                pattern = Random.Range(2, 16);
 
-                switch (rd)
+                switch (pattern)
                 {
                     case 2:
                         numberCoinSpawnLevelMedium += 13;
@@ -640,10 +640,10 @@ public class InstanceCoin : MonoBehaviour
             // after a pattern adding 13.
             if (Random.Range(0f, 1f) < probabilitySpawn && numberCoinSpawnLevelMediumHard <= maxCoin)
             {
-                // rd is 2 to 15, the same pattern set as the medium level.
-                rd = Random.Range(2, 16);
+                // pattern is 2 to 15, the same pattern set as the medium level.
+                pattern = Random.Range(2, 16);
 
-                switch (rd)
+                switch (pattern)
                 {
                     case 2:
                         numberCoinSpawnLevelMediumHard += 13;
@@ -883,10 +883,10 @@ public class InstanceCoin : MonoBehaviour
             // total tops out at 808.
             if (Random.Range(0f, 1f) < probabilitySpawn && numberCoinSpawnLevelHard <= maxCoin)
             {
-                // rd is 6 to 15, so patterns 1 to 5 never appear at this level.
-                rd = Random.Range(6, 16);
+                // pattern is 6 to 15, so patterns 1 to 5 never appear at this level.
+                pattern = Random.Range(6, 16);
 
-                switch (rd)
+                switch (pattern)
                 {
                     case 6:
                         numberCoinSpawnLevelHard += 5;

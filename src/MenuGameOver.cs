@@ -349,13 +349,13 @@ public class MenuGameOver : MonoBehaviour
         GameManager.Instance.MoneyGame += totalCoinRecive;
         HelperScript.setMoneyGame(GameManager.Instance.MoneyGame);
         // New() can return null, so a fresh event is created in that case.
-        EventSubCoin data_sub = PandaController.SubCoinPool.New();
-        if (data_sub == null)
+        EventSubCoin eventSubCoin = PandaController.SubCoinPool.New();
+        if (eventSubCoin == null)
         {
-            data_sub = new EventSubCoin();
+            eventSubCoin = new EventSubCoin();
         }
-        data_sub.ReciveCoins(GameManager.Instance.MoneyGame);
-        EventManager.Instance.TriggerEvent(data_sub);
+        eventSubCoin.ReciveCoins(GameManager.Instance.MoneyGame);
+        EventManager.Instance.TriggerEvent(eventSubCoin);
     }
     public void CloseObjBuyMore()
     {
