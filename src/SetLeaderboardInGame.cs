@@ -12,7 +12,7 @@ public class SetLeaderboardInGame : MonoBehaviour
 	/// <summary>
 	/// 1-based rank of the player in the sorted list.
 	/// </summary>
-	private int myStt;
+	private int myRank;
 
 	private void Start()
 	{
@@ -26,15 +26,15 @@ public class SetLeaderboardInGame : MonoBehaviour
 			{
 				if (source[i].id.Equals(GameManager.Instance.MyIdFacebook))
 				{
-					myStt = i + 1;
+					myRank = i + 1;
 					break;
 				}
 			}
 			// If this round beats the stored best, the player's score is raised and the list is
 			// sorted again, so 120 over a stored 90 can move rank 5 to rank 2.
-			if (ScoreScripts.Score > source[myStt - 1].score)
+			if (ScoreScripts.Score > source[myRank - 1].score)
 			{
-				source[myStt - 1].score = ScoreScripts.Score;
+				source[myRank - 1].score = ScoreScripts.Score;
 				source = (from i in source
 					orderby i.score descending
 					select i).ToList();
@@ -42,7 +42,7 @@ public class SetLeaderboardInGame : MonoBehaviour
 				{
 					if (source[j].id.Equals(GameManager.Instance.MyIdFacebook))
 					{
-						myStt = j + 1;
+						myRank = j + 1;
 						break;
 					}
 				}
@@ -54,11 +54,11 @@ public class SetLeaderboardInGame : MonoBehaviour
 				avatars[k].transform.parent.gameObject.SetActive(true);
 			}
 			// avatars[3] shows the player only when they are outside the top three.
-			if (myStt > 3)
+			if (myRank > 3)
 			{
-				avatars[3].sprite = source[myStt - 1].avatar;
+				avatars[3].sprite = source[myRank - 1].avatar;
 				avatars[3].transform.parent.gameObject.SetActive(true);
-				txtMyPos.text = myStt.ToString();
+				txtMyPos.text = myRank.ToString();
 			}
 		}
 	}

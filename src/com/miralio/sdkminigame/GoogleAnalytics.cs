@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.miralio.sdkminigame;
 
 namespace com.miralio.sdkminigame {
 	public class GoogleAnalytics : MonoBehaviour {
@@ -43,7 +42,7 @@ namespace com.miralio.sdkminigame {
 						"&_v=ma1b3" +
 						"&cd=" + title +
 						"&qt=2500&z=185";
-			WWW v = new WWW(url);
+			new WWW(url);
 		}
 	}
 }
